@@ -37,8 +37,8 @@ if(GameState.Win ==true) WinGo =true;
 
 
 public void Awake(){
- scale.x = (float)Screen.width/baseW;
- scale.y = (float)Screen.height/baseH;
+ scale.x = Screen.width/baseW;
+ scale.y = Screen.height/baseH;
  }
  
 public void OnGUI () {

@@ -27,8 +27,8 @@ public Vector2 Button1Size = new Vector2((0.5F), (0.5F));
 /// scaling as the other GUI scripts.
 /// </summary>
 public void Awake(){
- scale.x = (float)Screen.width/baseW;
- scale.y = (float)Screen.height/baseH;
+ scale.x = Screen.width/baseW;
+ scale.y = Screen.height/baseH;
  scale.z = 1;
  }
 public void Start () {

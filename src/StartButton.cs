@@ -21,8 +21,8 @@ public Vector2 Button1Size = new Vector2((100), (40));
  public void Awake(){
  // Button positions and sizes are in an 800x480 layout; on a 1600x960 screen the scale is 2,2, so
  // every GUI rect is drawn twice as large.
- scale.x = (float)Screen.width/baseW;
- scale.y = (float)Screen.height/baseH;
+ scale.x = Screen.width/baseW;
+ scale.y = Screen.height/baseH;
  }
  
  

@@ -21,17 +21,14 @@ if(transform.localScale.x > 0)transform.localScale = transform.localScale + new 
 // Once x goes below zero, all three axes are set to zero so the object is never drawn with a
 // flipped scale.
 if(transform.localScale.x < 0){
-        var tempScaleX = 0;
         Vector3 scaleX = transform.localScale;
-        scaleX.x = tempScaleX;
+        scaleX.x = 0;
         transform.localScale = scaleX;
-       var tempScaleY = 0;
         Vector3 scaleY = transform.localScale;
-        scaleY.y = tempScaleY;
+        scaleY.y = 0;
         transform.localScale = scaleY;
-        var tempScaleZ = 0;
         Vector3 scaleZ = transform.localScale;
-        scaleZ.z = tempScaleZ;
+        scaleZ.z = 0;
         transform.localScale = scaleZ;}
 
 }

@@ -32,8 +32,8 @@ audio.PlayOneShot(PauseSound);
 int touches = Input.touchCount;
 		if (touches > 0) {
 		for ( int j = 0; j < touches; j++) {
-		Touch touchtP = Input.GetTouch(j);
-			 	if (RetryButton.HitTest(touchtP.position)) {
+		Touch touch = Input.GetTouch(j);
+			 	if (RetryButton.HitTest(touch.position)) {
 			 	// PauseS stops a held touch from replaying the pause sound on every frame; Resume
 			 	// clears it again.
 			 	if(PauseS ==false){
